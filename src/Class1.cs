@@ -27,8 +27,7 @@ namespace PELDEBEX.ServerCluster.Login
 
 		public ClientContext(IDictionary<string, string> properties)
 		{
-			m_items = new Dictionary<string, string>();
-			// The supplied dictionary replaces the empty one, so later changes through AddProfile
+			// The supplied dictionary is kept as is, so later changes through AddProfile
 			// show up in the caller's map. A null argument makes Message, GetContext and
 			// AddProfile throw.
 			m_items = properties;
@@ -36,7 +35,6 @@ namespace PELDEBEX.ServerCluster.Login
 
 		public ClientContext(string message, IDictionary<string, string> properties)
 		{
-			m_items = new Dictionary<string, string>();
 			m_message = message;
 			m_items = properties;
 		}
@@ -95,7 +93,6 @@ namespace PELDEBEX.ServerCluster.Login
 
 		public ClientCredential(string username, string password, IDictionary<string, string> properties)
 		{
-			m_items = new Dictionary<string, string>();
 			m_username = username;
 			m_password = password;
 			// The caller's dictionary is kept as is, so SetCredential writes into it.
@@ -104,7 +101,6 @@ namespace PELDEBEX.ServerCluster.Login
 
 		public ClientCredential(IDictionary<string, string> properties)
 		{
-			m_items = new Dictionary<string, string>();
 			m_items = properties;
 		}
 

@@ -144,10 +144,6 @@ namespace PELDEBEX.ServerCluster.Login
 		public const string MethodName = "METHODNAME";
 
 		public const string LoginUserID = "LOGINUSERID";
-
-		public MessageHeaders()
-		{
-		}
 	}
 
 	[Serializable]

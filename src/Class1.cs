@@ -223,7 +223,7 @@ namespace PELDEBEX.ServerCluster.Login
 
 		public static string GetUrlHead(string url)
 		{
-			return PELDEBEX.Utils.Common.Address.GetUrlHead(url);
+			return Address.GetUrlHead(url);
 		}
 
 		public Guid GetSessionId()
